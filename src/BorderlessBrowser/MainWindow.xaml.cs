@@ -61,7 +61,7 @@ namespace BorderlessBrowser
             webview = new ChromiumWebBrowser();
             webview.LoadError += webview_LoadError;
             webview.FrameLoadEnd += webview_FrameLoadEnd;
-            webview.PreviewMouseMove += new MouseEventHandler(timerMouseMove_Tick);
+            webview.PreviewMouseMove += new MouseEventHandler(webview_PreviewMouseMove);
             webview.Address = ListURL;
 
             MainGrid.Children.Add(webview);
@@ -103,7 +103,7 @@ namespace BorderlessBrowser
         }
 
         // Egérmozgás esemény
-        private void timerMouseMove_Tick(object sender, EventArgs e)
+        private void webview_PreviewMouseMove(object sender, EventArgs e)
         {
             if(mouseLastPos != System.Windows.Forms.Cursor.Position)
             { 
